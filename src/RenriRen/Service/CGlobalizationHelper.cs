@@ -1,0 +1,9 @@
+using System.Windows;
+
+
+namespace RenriRen
+{
+    public class CGlobalizationHelper
+    {
+    }
+}
