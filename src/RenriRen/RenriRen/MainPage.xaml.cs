@@ -633,8 +633,10 @@ namespace RenriRen
 
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
-
-          
+            if (m_TitleItem != null)
+            {
+                shortcuttitlehelper.CreateAndPinTile(m_TitleItem);
+            }
         }
 
         private void hubTile_Tap(object sender, System.Windows.Input.GestureEventArgs e)
@@ -644,6 +646,13 @@ namespace RenriRen
 
         private void OnHoldButton(object sender, System.Windows.Input.GestureEventArgs e)
         {
+            m_TitleItem = null;
+            string strBatterySaverName = ((Button)sender).Tag.ToString();
+            if (m_DictQuickStartName.ContainsKey(strBatterySaverName) && m_DictQuickStart.ContainsKey(m_DictQuickStartName[strBatterySaverName]))
+            {
+                CommonData.QuickStartInfo info = m_DictQuickStart[m_DictQuickStartName[strBatterySaverName]];
+                m_TitleItem = new TileItem { strTitle = strBatterySaverName, strKey = info.strGUID, strImage = info.strImage };
+            }
         }
 
 

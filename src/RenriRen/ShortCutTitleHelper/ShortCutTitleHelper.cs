@@ -48,7 +48,7 @@ namespace RenriRen
 
     public class shortcuttitlehelper
     {        
-        public static string _URI_PREFIX = "/xxx.xaml?todolist=";
+        public static string _URI_PREFIX = "/shortcuttodolist.xaml?todolist=";
 
         #region standard method
 

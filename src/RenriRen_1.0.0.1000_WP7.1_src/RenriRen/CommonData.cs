@@ -18,6 +18,7 @@ namespace CommonData
         QuickStart_Wifi = 0x1E,                // WIFI
         QuickStart_Bluetooth = 0x28,      // BlueTooth
         QuickStart_Cellular = 0x32,       // 运营商网络
-        QuickStart_Flash = 0x3C         //手电筒
+        QuickStart_Flash = 0x3C,         //手电筒
+        QuickStart_None = 0x00          // 无快捷设置
     };
 }

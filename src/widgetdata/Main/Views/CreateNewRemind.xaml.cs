@@ -5,7 +5,6 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
-using RenriRen.Resources;
 using Microsoft.Phone.Tasks;
 using Microsoft.Phone.Scheduler;
 
@@ -76,7 +75,7 @@ namespace RenriRen
             remindinfo.uFrequency = this._uFrequency;
             DateTime dt = datePicker.Value.Value;
             DateTime dtTime = timePicker.Value.Value;
-            dt = dt + dtTime.TimeOfDay;
+            dt = dt.Date + dtTime.TimeOfDay;
             string strReminder;
             if (this._bFlag)
             {
