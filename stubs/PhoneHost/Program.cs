@@ -158,15 +158,7 @@ namespace PhoneHost
 
         static IEnumerable<FrameworkElement> Elements()
         {
-            return s_Frame.Content == null || PhoneDevice.SettingsPage != null ? Enumerable.Empty<FrameworkElement>() : Descendants(s_Frame.Content);
-        }
-
-        static IEnumerable<FrameworkElement> Descendants(FrameworkElement element)
-        {
-            yield return element;
-            foreach (FrameworkElement child in element.GetChildren().OfType<FrameworkElement>())
-                foreach (FrameworkElement descendant in Descendants(child))
-                    yield return descendant;
+            return s_Frame.Content == null || PhoneDevice.SettingsPage != null ? Enumerable.Empty<FrameworkElement>() : s_Frame.Content.Descendants();
         }
 
         static MessageBoxResult AnswerMessageBox(string strCaption, string strText, MessageBoxButton button)

@@ -158,19 +158,8 @@ namespace Microsoft.Phone.Controls
                 return;
             page.m_bShown = true;
             page.RaiseLoaded();
-            foreach (Pivot pivot in Descendants(page).OfType<Pivot>())
+            foreach (Pivot pivot in page.Descendants().OfType<Pivot>())
                 pivot.OnShown();
-        }
-
-        static IEnumerable<object> Descendants(FrameworkElement element)
-        {
-            foreach (object child in element.GetChildren())
-            {
-                yield return child;
-                if (child is FrameworkElement)
-                    foreach (object grandChild in Descendants((FrameworkElement)child))
-                        yield return grandChild;
-            }
         }
 
         // The app leaves the foreground for a page of the phone's own.

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Interop;
 using System.Windows.Resources;
@@ -81,6 +82,15 @@ namespace System.Windows
 
         // The elements inside this one, as far as the screen shows them.
         public virtual IEnumerable<object> GetChildren() { return new object[0]; }
+
+        // This element and every element inside it that the screen shows.
+        public IEnumerable<FrameworkElement> Descendants()
+        {
+            yield return this;
+            foreach (FrameworkElement child in GetChildren().OfType<FrameworkElement>())
+                foreach (FrameworkElement descendant in child.Descendants())
+                    yield return descendant;
+        }
 
         internal void RaiseLoaded()
         {
