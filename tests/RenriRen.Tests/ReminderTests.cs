@@ -26,7 +26,7 @@ namespace RenriRen.Tests
         [Fact]
         public void Create_SchedulesAReminderOnThePickedDateAndTime_DefaultsAreWifiOnDaily()
         {
-            using (PhoneSession phone = PhoneSession.Run(new[] { "swipe 1", "tap Alarm" }.Concat(s_CreateBluetoothOffOnce).Concat(new[] { "tap 新建", "set timePicker 23:59", "set datePicker " + s_strDate, "tap save" }).ToArray()))
+            using (PhoneSession phone = PhoneSession.Run(new[] { "TZ=Asia/Shanghai" }, new[] { "swipe 1", "tap Alarm" }.Concat(s_CreateBluetoothOffOnce).Concat(new[] { "tap 新建", "set timePicker 23:59", "set datePicker " + s_strDate, "tap save" }).ToArray()))
             {
                 string strSaved = phone.Screen("tap SaveReminder");
                 Assert.Contains("== RemindTask ==", strSaved);

@@ -85,7 +85,7 @@ namespace RenriRen
             {
                 strReminder = RemindTaskMessage.strReminderTurnOff;
             }
-            this._strTime = dt.ToLocalTime().ToString();
+            this._strTime = dt.ToString();
             if (this._uFrequency == 0)
             {
                 this._strDesc =string.Format("{0} {1} {2}", strReminder, this._strProject, RemindTaskMessage.strFrequencyDaily);
