@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
@@ -23,17 +24,18 @@ namespace RenriRen.Tests
         }
 
         [Fact]
-        public void Flashlight_TogglesTheTorch_ExitCancelLetsTheCameraGo_SettingsBackReimportsIt()
+        public void Flashlight_TogglesTheTorch_ExitCancelKeepsIt_ExitOkLetsTheCameraGo_SettingsBackReimportsIt()
         {
             using (PhoneSession phone = PhoneSession.Run("swipe 1", "tap Flashlight", "tap Flashlight", "tap Flashlight", "back", "cancel",
-                "tap Flashlight", "tap Wi-Fi", "back", "tap Flashlight"))
+                "tap Flashlight", "tap Wi-Fi", "back", "tap Flashlight", "back", "ok"))
             {
                 Assert.Contains("[phone] torch on", phone.Screen("tap Flashlight", 1));
                 Assert.Contains("[phone] torch off", phone.Screen("tap Flashlight", 2));
                 Assert.Contains("[phone] torch on", phone.Screen("tap Flashlight", 3));
-                Assert.Contains("[phone] torch off", phone.Screen("cancel"));
-                Assert.DoesNotContain("torch", phone.Screen("tap Flashlight", 4));
+                Assert.DoesNotContain("torch", phone.Screen("cancel"));
+                Assert.Contains("[phone] torch off", phone.Screen("tap Flashlight", 4));
                 Assert.Contains("[phone] torch on", phone.Screen("tap Flashlight", 5));
+                Assert.Contains("[phone] torch off", phone.Screen("ok"));
             }
         }
 
@@ -58,6 +60,8 @@ namespace RenriRen.Tests
                 Assert.DoesNotContain("Start tile", phone.Screen("tap pin to start", 3));
                 Assert.Contains("[phone] Start tile 2: Cellular [/image/set_Cellular.png] -> /shortcuttodolist.xaml?todolist={5CAEF845-EFB2-4E5B-92F3-3CD15907775F}", phone.Screen("tap pin to start", 4));
                 Assert.Contains("== [phone] settings page: WiFi ==", phone.Screen("tile 1"));
+                Assert.Contains("== shortcuttodolist ==", phone.Screen("back", 1));
+                Assert.Contains("== MainPage ==", phone.Screen("back", 2));
                 Assert.Contains("== [phone] settings page: Cellular ==", phone.Screen("tile 2"));
             }
         }
@@ -100,6 +104,16 @@ namespace RenriRen.Tests
             InProcess.RunUntilIdle();
             Assert.IsType<shortcuttodolist>(frame.Content);
             Assert.Null(PhoneDevice.SettingsPage);
+        }
+
+        [Fact]
+        public void PinAndUpdateTile_FindTheTileOfThatWholeKey_UpdateKeepsTheTitle()
+        {
+            shortcuttitlehelper.CreateAndPinTile(new TileItem { strTitle = "Ten", strKey = "10", strImage = "/image/ten.png" });
+            shortcuttitlehelper.CreateAndPinTile(new TileItem { strTitle = "One", strKey = "1", strImage = "/image/one.png" });
+            shortcuttitlehelper.UpdateItemTile(new TileItem { strTitle = "One again", strKey = "1", strImage = "/image/one.png" });
+            Assert.Equal("Ten", ShellTile.ActiveTiles.Single(t => t.NavigationUri.OriginalString == shortcuttitlehelper._URI_PREFIX + "10").Data.Title);
+            Assert.Equal("One again", ShellTile.ActiveTiles.Single(t => t.NavigationUri.OriginalString == shortcuttitlehelper._URI_PREFIX + "1").Data.Title);
         }
     }
 }

@@ -75,6 +75,7 @@ namespace RenriRen.Tests
                 string[] items = second.Screen("tap Alarm").Split('\n').Where(l => l.StartsWith("- ")).ToArray();
                 Assert.Equal(new[] { strTitle }, items);
             }
+            Assert.True(File.Exists(strFile), "reading the list must keep it");
         }
     }
 }

@@ -461,14 +461,14 @@ namespace RenriRen
                 vibratecontroller.Start(TimeSpan.FromMilliseconds(100));
                 if (MessageBoxResult.Cancel == MessageBox.Show( BatteryMessage.ExitMsg, BatteryMessage.AppTitle, MessageBoxButton.OKCancel))
                 {
-                    if (m_VideoCameraHelper != null)
-                    {
-                        m_VideoCameraHelper.TerminateVideoMembers();
-                    }
                     e.Cancel = true;
                     return;
                 }
 
+                if (m_VideoCameraHelper != null)
+                {
+                    m_VideoCameraHelper.TerminateVideoMembers();
+                }
                 WriteRemindTaskToDataFile();
             }
         }

@@ -32,7 +32,7 @@ namespace RenriRen
                         }
 
                         fStream.Close(); 
-                        isolateStoreFile.Remove();
+                        isolateStoreFile.Dispose();
                         
                         return strBuilder.ToString();
                     }

@@ -59,7 +59,7 @@ namespace RenriRen
             // Loop through any existing Tiles to see if the one
             // for the supplied content exists
             ShellTile ToDoTile = ( from tile in ShellTile.ActiveTiles
-                                   where tile.NavigationUri.ToString().Contains( tileUriKey ) == true
+                                   where tile.NavigationUri.ToString().Equals( tileUriKey ) == true
                                    select tile ).FirstOrDefault();
 
             //创建或者更新磁贴    
@@ -97,7 +97,7 @@ namespace RenriRen
             // Loop through any existing Tiles to see if the one
             // for the supplied content exists
             ShellTile ToDoTile = ( from tile in ShellTile.ActiveTiles
-                                   where tile.NavigationUri.ToString().Contains( tileUriKey ) == true
+                                   where tile.NavigationUri.ToString().Equals( tileUriKey ) == true
                                    select tile ).FirstOrDefault();
 
             //若磁贴已创建，则更新    
@@ -107,7 +107,7 @@ namespace RenriRen
                 StandardTileData NewTileData = new StandardTileData
                 {
                     BackgroundImage = new Uri( theItem.strImage, UriKind.Relative  ),
-                    Title = theItem.strImage,
+                    Title = theItem.strTitle,
                     Count = 0,    //计数
                     BackContent = "", //背景内容
                     BackTitle = theItem.strTitle, //背景标题
@@ -134,7 +134,7 @@ namespace RenriRen
             // Loop through any existing Tiles to see if the one
             // for the supplied content exists
             ShellTile ToDoTile = ( from tile in ShellTile.ActiveTiles
-                                   where tile.NavigationUri.ToString().Contains( tileUriKey ) == true
+                                   where tile.NavigationUri.ToString().Equals( tileUriKey ) == true
                                    select tile ).FirstOrDefault();
 
             string strTitle = string.Empty;

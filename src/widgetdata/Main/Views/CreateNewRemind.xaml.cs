@@ -146,8 +146,9 @@ namespace RenriRen
                 App.ViewModel.RemindItems.Add(remindinfo);
 
             }
-            catch{
-                
+            catch (Exception ex){
+                MessageBox.Show(ex.Message, BatteryMessage.strException, MessageBoxButton.OK);
+                return;
             }
 
             this.NavigationService.GoBack();

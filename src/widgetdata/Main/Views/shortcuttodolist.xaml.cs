@@ -23,7 +23,7 @@ namespace RenriRen
 
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
-            if (this.NavigationContext.QueryString.ContainsKey("todolist"))
+            if (e.NavigationMode != NavigationMode.Back && this.NavigationContext.QueryString.ContainsKey("todolist"))
             {
                 string strTodo = this.NavigationContext.QueryString["todolist"];
                 if (strTodo.CompareTo("{31423933-60C9-414D-BE10-C50CDB7F8A0E}") == 0)
