@@ -34,7 +34,7 @@ namespace RenriRen
         
         GeoCoordinateWatcher m_pLocationWatcher = null;
 
-        string m_strlaitude;
+        string m_strLatitude;
         string m_strlongitude;
         string m_strAltitude;
         string m_strCourse;
@@ -63,9 +63,9 @@ namespace RenriRen
             m_DictQuickStartName = new Dictionary<string, CommonData.QuickTypeFlag>();
             m_DictPage = new Dictionary<string, uint>();
 
-            App.ViewModel.PropertyChanged += new PropertyChangedEventHandler(customer_PropertyChanged);
+            App.ViewModel.PropertyChanged += new PropertyChangedEventHandler(ViewModel_PropertyChanged);
 
-            m_strlaitude = string.Format(SystemInfo.strLatitude, SystemInfoStatus.strUnKnown);
+            m_strLatitude = string.Format(SystemInfo.strLatitude, SystemInfoStatus.strUnKnown);
             m_strlongitude = string.Format(SystemInfo.strLongitude, SystemInfoStatus.strUnKnown);
             m_strAltitude = string.Format(SystemInfo.strAltitude, SystemInfoStatus.strUnKnown);
             m_strCourse = string.Format(SystemInfo.strCourse, SystemInfoStatus.strUnKnown);
@@ -122,7 +122,7 @@ namespace RenriRen
 
         private void MyPositionChanged(GeoPositionChangedEventArgs<GeoCoordinate> e)
         {
-            m_strlaitude = string.Format(SystemInfo.strLatitude, e.Position.Location.Latitude.ToString("0.000000000000"));
+            m_strLatitude = string.Format(SystemInfo.strLatitude, e.Position.Location.Latitude.ToString("0.000000000000"));
             m_strlongitude = string.Format(SystemInfo.strLongitude, e.Position.Location.Longitude.ToString("0.000000000000"));
             m_strAltitude = string.Format(SystemInfo.strAltitude, e.Position.Location.Altitude.ToString());
             m_strCourse = string.Format(SystemInfo.strCourse, e.Position.Location.Course.ToString());
@@ -132,7 +132,7 @@ namespace RenriRen
         }
 
 
-        public void customer_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        public void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             MainViewModel viewmodel = (MainViewModel)sender;
 
@@ -152,7 +152,7 @@ namespace RenriRen
 
                 if (viewmodel.SystemInfoItems.Count > 4)
                 {
-                    viewmodel.SystemInfoItems[4].LineTwo = m_strlongitude + "\r\n" + m_strlaitude + "\r\n" + m_strAltitude + "\r\n" + m_strCourse;
+                    viewmodel.SystemInfoItems[4].LineTwo = m_strlongitude + "\r\n" + m_strLatitude + "\r\n" + m_strAltitude + "\r\n" + m_strCourse;
                 }
             }
 
@@ -494,8 +494,8 @@ namespace RenriRen
 
         private void CreateMainTitle()
         {
-            ShellTile TYLETitle = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("MainTitle=Main"));
-            if (TYLETitle == null)
+            ShellTile MainTile = ShellTile.ActiveTiles.FirstOrDefault(x => x.NavigationUri.ToString().Contains("MainTitle=Main"));
+            if (MainTile == null)
             {
                 StandardTileData NewTileData = new StandardTileData
                 {

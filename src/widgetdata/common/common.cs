@@ -17,13 +17,13 @@ namespace CommonData
         public uint uTypeFlag;
         public string strImage;
         public string strGUID;
-        public QuickStartInfo(uint u, string s, uint ut, string imagepath,string guid)
+        public QuickStartInfo(uint uIndex, string strParam, uint uTypeFlag, string strImage,string strGUID)
         {
-            uIndex=u;
-            this.strParam=s;
-            this.uTypeFlag=ut;
-            this.strImage=imagepath;
-            this.strGUID = guid;
+            this.uIndex=uIndex;
+            this.strParam=strParam;
+            this.uTypeFlag=uTypeFlag;
+            this.strImage=strImage;
+            this.strGUID = strGUID;
         }
     }
 }
