@@ -181,11 +181,11 @@ namespace RenriRen
 
         void InitLoadData()
         {
-            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_AirplaneMode] = new CommonData.QuickStartInfo(10, "",3,"/image/set_AirplaneMode.png", "{31423933-60C9-414D-BE10-C50CDB7F8A0E}");
-            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Bluetooth ] = new CommonData.QuickStartInfo(40, "", 1,"/image/set_Bluetooth.png", "{C7DF368D-6240-44D3-8CCA-682499F0E785}");
-            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Cellular] = new CommonData.QuickStartInfo(50, "",2, "/image/set_Cellular.png", "{5CAEF845-EFB2-4E5B-92F3-3CD15907775F}");
-            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Wifi] = new CommonData.QuickStartInfo(30,"", 0,"/image/set_wifi.png", "{C91442B7-BA5D-4E9A-9421-A6CF1AB578DF}");
-            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Flash] = new CommonData.QuickStartInfo(60, "", 0, "/image/set_flashlight.png", "{B8BB0BD9-3B87-4AC2-881F-13F86EBBBB82}"); 
+            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_AirplaneMode] = new CommonData.QuickStartInfo((uint)CommonData.QuickTypeFlag.QuickStart_AirplaneMode, "",(uint)ConnectionSettingsType.AirplaneMode,"/image/set_AirplaneMode.png", "{31423933-60C9-414D-BE10-C50CDB7F8A0E}");
+            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Bluetooth ] = new CommonData.QuickStartInfo((uint)CommonData.QuickTypeFlag.QuickStart_Bluetooth, "", (uint)ConnectionSettingsType.Bluetooth,"/image/set_Bluetooth.png", "{C7DF368D-6240-44D3-8CCA-682499F0E785}");
+            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Cellular] = new CommonData.QuickStartInfo((uint)CommonData.QuickTypeFlag.QuickStart_Cellular, "",(uint)ConnectionSettingsType.Cellular, "/image/set_Cellular.png", "{5CAEF845-EFB2-4E5B-92F3-3CD15907775F}");
+            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Wifi] = new CommonData.QuickStartInfo((uint)CommonData.QuickTypeFlag.QuickStart_Wifi,"", (uint)ConnectionSettingsType.WiFi,"/image/set_wifi.png", "{C91442B7-BA5D-4E9A-9421-A6CF1AB578DF}");
+            m_DictQuickStart[CommonData.QuickTypeFlag.QuickStart_Flash] = new CommonData.QuickStartInfo((uint)CommonData.QuickTypeFlag.QuickStart_Flash, "", 0, "/image/set_flashlight.png", "{B8BB0BD9-3B87-4AC2-881F-13F86EBBBB82}"); 
 
 
             m_DictQuickStartName[BatterySaver.strCellular] = CommonData.QuickTypeFlag.QuickStart_Cellular;
