@@ -54,10 +54,8 @@ namespace RenriRen
 
             string[] arryStr = str.Split(new char[] { '|' });
 
-            List<string> list = arryStr.ToList<string>();
-
             App.ViewModel.RemindItems.Clear();
-            foreach (string onePart in list)
+            foreach (string onePart in arryStr)
             {
                 if (onePart.Length > 6)
                 {

@@ -347,7 +347,6 @@ namespace RenriRen
                     PivotItem0Sub.Text = "";
                     if (BatteryPivot.Items.Count > 1)
                     {
-                        PivotItem pItem = (PivotItem)BatteryPivot.Items[1];
                         PivotItemFirst.Text = "                      ";
                         PivotItemFirstSub.Text = "";
                     }
@@ -523,7 +522,7 @@ namespace RenriRen
             var LvBatteryLife = from item in xmlTree.Elements("battery")
                                 select item;
 
-            string strMyDevice = DeviceStatus.DeviceName.ToString();
+            string strMyDevice = DeviceStatus.DeviceName;
             ObservableCollection<ItemViewModel> BatteryLifeItems = new ObservableCollection<ItemViewModel>();
             foreach (var item_ in LvBatteryLife)
             {

@@ -92,8 +92,7 @@ namespace RenriRen
             var stream = new MemoryStream();
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(T));
             serializer.WriteObject(stream, t);
-            byte[] dataBytes = new byte[stream.Length];
-            dataBytes = stream.ToArray();
+            byte[] dataBytes = stream.ToArray();
             stream.Close();
             return Encoding.UTF8.GetString(dataBytes, 0, dataBytes.Length);
         }
@@ -108,10 +107,9 @@ namespace RenriRen
         {
             try
             {
-                T obj = Activator.CreateInstance<T>();
                 using ( MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(szJson)) )
                 {
-                    DataContractJsonSerializer dcj = new DataContractJsonSerializer(obj.GetType());//这里创建反序列化对象  
+                    DataContractJsonSerializer dcj = new DataContractJsonSerializer(typeof(T));//这里创建反序列化对象  
                     return (T)dcj.ReadObject(ms);
                 }
             }

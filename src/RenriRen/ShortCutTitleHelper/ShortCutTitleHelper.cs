@@ -93,7 +93,7 @@ namespace RenriRen
         /// <param name="theItem">磁贴项</param>
         public static void UpdateItemTile( TileItem theItem )
         {
-            string tileUriKey = _URI_PREFIX + theItem.strKey.ToString();
+            string tileUriKey = _URI_PREFIX + theItem.strKey;
             // Loop through any existing Tiles to see if the one
             // for the supplied content exists
             ShellTile ToDoTile = ( from tile in ShellTile.ActiveTiles
